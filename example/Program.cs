@@ -15,7 +15,7 @@ static class Program
         void Step(Func<string> what)
         {
             Engine.Frame(0.02f);
-            Console.WriteLine($"{what(),-40} paddle x {paddle.transform.position.x,5:0.00}  {level.hud.text}  [{Engine.LoadedScene}]");
+            Console.WriteLine($"{what(),-46} paddle x {paddle.transform.position.x,5:0.00}  {level.hud.text}  [{Engine.LoadedScene}]");
         }
 
         Console.WriteLine("Scene: " + Engine.LoadedScene);

@@ -144,7 +144,7 @@ namespace UnityEngine
             public int frame;
         }
 
-        internal static IEnumerable<GameObject> Live() => scene.Where(o => o.active).ToList();
+        internal static IEnumerable<GameObject> Live() => scene.Where(o => o.active);
 
         // Calls a script's message by name, whatever its access, as Unity does.
         internal static void Send(Component target, string message, params object[] args)
