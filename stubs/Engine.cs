@@ -23,7 +23,6 @@ namespace UnityEngine
             var source = (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag, active = source.active };
             copy.transform.position = position;
-            copy.transform.rotation = rotation;
             copy.transform.localScale = source.transform.localScale;
             foreach (var component in source.components.Skip(1))
             {
@@ -106,7 +105,6 @@ namespace UnityEngine
         public Vector3 position;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Vector3 eulerAngles;
-        public Quaternion rotation = Quaternion.identity;
 
         // Moves in world axes: the stand-in keeps no rotation matrix.
         public void Translate(Vector3 translation) => position += translation;
