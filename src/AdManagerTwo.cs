@@ -34,6 +34,11 @@ public class AdManagerTwo : MonoBehaviour
         {
             Advertisement.Show(zone, options);
         }
+        else
+        {
+            // No ad to show: the player goes on as after a failed ad.
+            AdCallbackhandler(ShowResult.Failed);
+        }
 
         // The transaction is recorded even when no ad was ready and none was shown.
         UnityAnalytics.Transaction("Brick Breaker Ultimate", 0.05m, "AUD", null, null);

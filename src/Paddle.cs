@@ -25,7 +25,7 @@ public class Paddle : MonoBehaviour {
         if (pickUp == 0)
         {
             // Each width step has its own limits, narrower for a wider paddle, so its edges stay
-            // between the walls.
+            // between the walls; a step pinned at +-3 keeps the limits of +-2.
             paddlePos.x = Mathf.Clamp(mousePosInBlocks, 2.2f, 13.9f);
         }
         //change boarder after widening the paddle
@@ -34,7 +34,7 @@ public class Paddle : MonoBehaviour {
             paddlePos.x = Mathf.Clamp(mousePosInBlocks, 2.3f, 13.8f);
         }
         //again
-        else if (pickUp == 2)
+        else if (pickUp >= 2)
         {
             paddlePos.x = Mathf.Clamp(mousePosInBlocks, 2.5f, 13.6f);
         }
@@ -44,7 +44,7 @@ public class Paddle : MonoBehaviour {
             paddlePos.x = Mathf.Clamp(mousePosInBlocks, 2.1f, 14f);
         }
         //and again
-        else if (pickUp == -2)
+        else if (pickUp <= -2)
         {
             paddlePos.x = Mathf.Clamp(mousePosInBlocks, 2.0f, 14.1f);
         }

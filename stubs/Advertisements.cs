@@ -18,10 +18,12 @@ namespace UnityEngine.Advertisements
         public static bool isShowing => false;
         // How many stand-in ads were shown.
         public static int Shown { get; private set; }
+        // Whether the ad network has an ad to give; a run sets it false to meet no ad ready.
+        public static bool Filled = true;
 
         public static void Initialize(string appId, bool testMode) => initialized = true;
-        public static bool isReady(string zoneId) => initialized;
-        public static bool IsReady() => initialized;
+        public static bool isReady(string zoneId) => initialized && Filled;
+        public static bool IsReady() => initialized && Filled;
         public static void Show() => Show(null, null);
 
         public static void Show(string zoneId, ShowOptions options)
@@ -33,6 +35,7 @@ namespace UnityEngine.Advertisements
         internal static void Reset()
         {
             initialized = false;
+            Filled = true;
             Shown = 0;
         }
     }

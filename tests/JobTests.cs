@@ -348,6 +348,16 @@ public class JobTests : SceneTest
         Frame();
         Assert.InRange(Application.loadedLevel, 10, 43);
         Assert.Equal(new[] { 0.5m, 0.05m }, UnityAnalytics.Transactions.Select(t => t.amount));
+        Advertisement.Filled = false;
+        ShowText.lifes = 5;
+        close.ShowAd();
+        Frame();
+        Assert.Equal("Level 3", Engine.LoadedScene);
+        again.ShowAd();
+        Frame();
+        Assert.InRange(Application.loadedLevel, 10, 43);
+        Assert.InRange(ShowText.lifes, 7, 13);
+        Assert.Equal(3, Advertisement.Shown);
     }
 
     [Fact]

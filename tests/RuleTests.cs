@@ -27,12 +27,28 @@ public class RuleTests : SceneTest
     [InlineData(-5, -3, -23)]
     public void AWidthStepBeyondThreeIsPinnedAndMovesTheScoreEachFrame(int step, int pinned, int perFrame)
     {
-        Level.Build();
+        var level = Level.Build();
         Paddle.pickUp = step;
+        Input.mousePosition = new Vector3(Screen.width / 2, 0, 0);
         Frame();
         Frame();
         Assert.Equal(pinned, Paddle.pickUp);
         Assert.Equal(2 * perFrame, ShowText.score);
+        Assert.Equal(8, level.paddle.transform.position.x);
+    }
+
+    [Fact]
+    public void TheWidthStepCarriesIntoTheNextLevelAndTheThirdStepStillFollowsTheMouse()
+    {
+        var level = Level.Build();
+        Frame();
+        for (int i = 0; i < 2; i++) Catch(level, "Widder");
+        level = Level.Build();
+        Catch(level, "Widder");
+        Assert.Equal(3, Paddle.pickUp);
+        Input.mousePosition = new Vector3(Screen.width, 0, 0);
+        Frame();
+        Assert.Equal(13.6f, level.paddle.transform.position.x);
     }
 
     [Fact]
