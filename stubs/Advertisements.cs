@@ -23,7 +23,7 @@ namespace UnityEngine.Advertisements
 
         public static void Initialize(string appId, bool testMode) => initialized = true;
         public static bool isReady(string zoneId) => initialized && Filled;
-        public static bool IsReady() => initialized && Filled;
+        public static bool IsReady() => isReady(null);
         public static void Show() => Show(null, null);
 
         public static void Show(string zoneId, ShowOptions options)
