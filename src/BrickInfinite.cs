@@ -31,15 +31,15 @@ public class BrickInfinite : MonoBehaviour
     {
         
         //distance between the paddle and the brick
-        float distance2 = Vector3.Distance(Paddle.paddle.transform.position, transform.position);
+        float paddleDistance = Vector3.Distance(Paddle.paddle.transform.position, transform.position);
 
         //distance between the bottom collider and the brick
-        float distance3 = Vector3.Distance(baseCollider.transform.position, transform.position);
+        float baseColliderDistance = Vector3.Distance(baseCollider.transform.position, transform.position);
 
         
         // Every brick checks each frame; one that comes within 1 unit of the paddle or the bottom
         // collider ends the endless run.
-        if (distance2 < 1f || distance3 < 1.0f)
+        if (paddleDistance < 1f || baseColliderDistance < 1.0f)
         {
             Application.LoadLevel("InfiniteLose");
 
