@@ -11,7 +11,7 @@ public class AdManagerTwo : MonoBehaviour
 
     [SerializeField]
     private string productID = "YOUR_GAME_ID";
-    int random, random2;
+    int random, randomLevel;
 
     void Awake()
     {
@@ -81,9 +81,9 @@ public class AdManagerTwo : MonoBehaviour
     {
         // The upper bound is excluded: 1 to 4 lives and a scene index from 10 to 43.
         random = UnityEngine.Random.Range(1, 5);
-        random2 = UnityEngine.Random.Range(10, 44);
+        randomLevel = UnityEngine.Random.Range(10, 44);
         ShowText.lifes += random; 
-        Application.LoadLevel(random2);
+        Application.LoadLevel(randomLevel);
 
         // The static count survives the scene load, so it is reset for the next level.
         Brick.breakableCount = 0;
